@@ -1,0 +1,74 @@
+using UnityEngine;
+
+public class bomberScene1 : MonoBehaviour {
+
+
+	public float Timestep;
+	public float timer;
+	public GameObject bomber;
+    public int genrated;
+	// Use this for initialization
+	void Start () {
+		timer = Timestep;
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+		if (Application.loadedLevel == 4 && genrated < 1)
+        {
+            if (Input.GetKeyDown(KeyCode.Z))
+            {
+                Debug.Break();
+            }
+            if (timer < 0)
+            {
+                timer = Timestep;
+                GameObject obj = (GameObject)Instantiate(bomber, transform.position, new Quaternion(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z, 0)) as GameObject;
+                GUIManager.Instance.watchbomber.SetActive(true);
+                genrated++;
+            }
+            else
+            {
+                timer -= Time.deltaTime;
+            }
+        }
+        else if (Application.loadedLevel == 7 && genrated < 2)
+        {
+            if (Input.GetKeyDown(KeyCode.Z))
+            {
+                Debug.Break();
+            }
+            if (timer < 0)
+            {
+                timer = Timestep;
+                GameObject obj = (GameObject)Instantiate(bomber, transform.position, new Quaternion(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z, 0)) as GameObject;
+                GUIManager.Instance.watchbomber.SetActive(true);
+                genrated++;
+            }
+            else
+            {
+                timer -= Time.deltaTime;
+            }
+        }
+        else if (Application.loadedLevel != 4 && Application.loadedLevel != 7)
+        {
+            if (Input.GetKeyDown(KeyCode.Z))
+            {
+                Debug.Break();
+            }
+            if (timer < 0)
+            {
+                timer = Timestep;
+                GameObject obj = (GameObject)Instantiate(bomber, transform.position, new Quaternion(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z, 0)) as GameObject;
+                GUIManager.Instance.watchbomber.SetActive(true);
+                genrated++;
+            }
+            else
+            {
+                timer -= Time.deltaTime;
+            }
+        }
+    }
+
+}

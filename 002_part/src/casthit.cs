@@ -1,0 +1,9 @@
+using UnityEngine;
+
+struct casthit
+{
+    public int index; 
+    public float distance;
+    public string name;
+
+}
