@@ -3,6 +3,11 @@ using UnityEngine;
 [System.Serializable]
 public partial class SmoothFollow : MonoBehaviour
 {
+	public Transform target;
+	public float distance;
+	public float height;
+	public float heightDamping;
+	public float rotationDamping;
 	
 	public SmoothFollow()
 	{

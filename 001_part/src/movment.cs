@@ -10,6 +10,10 @@ public partial class movment : MonoBehaviour
 		smooth = 2f;
 	}
 	
+	public float speed;
+	
+	public float smooth;
+	
 	public GameObject pointa;
 	
 	public GameObject pointb;

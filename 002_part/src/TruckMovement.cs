@@ -205,6 +205,17 @@ public class TruckMovement : MonoBehaviour {
         bombergenerator.Instance.truck2 = false;
         pD = true;
     }
+
+    public void CarOutofControl()
+    {
+        pA = false;
+        pB = false;
+        pC = false;
+        pD = false;
+        pE = false;
+        pF = false;
+        speed = 0;
+    }
     
 
 }

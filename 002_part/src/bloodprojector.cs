@@ -18,11 +18,11 @@ public class bloodprojector : MonoBehaviour {
         Invoke("ghaibhoja", 5f);
         if (LevelManager.Instance.Mission && Application.loadedLevel == 12)
         {
-           gameObject.transform.parent.GetComponent<Movement>().CarOutofControl();
+           gameObject.transform.parent.GetComponent<TruckMovement>().CarOutofControl();
         }
         else if (Application.loadedLevel == 10 && gameObject.transform.parent!=null)
         {
-            gameObject.transform.parent.GetComponent<Movement>().speed=0;
+            gameObject.transform.parent.GetComponent<TruckMovement>().speed=0;
         }else if(Application.loadedLevel == 4)
         {
             GUIManager.Instance.MissionComplete();
