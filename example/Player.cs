@@ -33,12 +33,18 @@ public static class Player
 		{
 			Application.LoadLevel(scene);
 		}
-		Run(2);
+		Run(1);
 	}
 
+	// Runs frames, and one more where a scene was loaded, so that it has started.
 	public static void Run(int frames)
 	{
+		GameManager scene = GameManager.Instance;
 		for (int i = 0; i < frames; i++)
+		{
+			PlayerLoop.Frame();
+		}
+		if (scene != GameManager.Instance)
 		{
 			PlayerLoop.Frame();
 		}
@@ -95,7 +101,8 @@ public static class Player
 		}
 	}
 
-	// Calls a public method of the first active component of the type, as a UI button does.
+	// Calls a public method of the first active component of the type, as a UI button does, and
+	// prints what it returns.
 	static string Call(string target, string arg)
 	{
 		string[] parts = target.Split('.');
@@ -106,16 +113,17 @@ public static class Player
 		{
 			return "no active " + target + "\n";
 		}
+		object result = null;
 		try
 		{
-			method.Invoke(component, method.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
+			result = method.Invoke(component, method.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
 		}
 		catch (TargetInvocationException e)
 		{
 			Debug.LogException(e.InnerException);
 		}
 		Run(1);
-		return "";
+		return result == null ? "" : result + "\n";
 	}
 
 	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

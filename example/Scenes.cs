@@ -44,6 +44,7 @@ public static class Scenes
 		levels.Mission = level >= 2 && level <= 15;
 		levels.TargetKills = levels.Mission ? Targets[level - 2] : 0;
 		Add<energymenager>("energymenager");
+		Add<ScoreManager>("ScoreManager");
 		if (level == 0)
 		{
 			Add<StartAppBackPlugin>("StartAppBackPlugin");
@@ -105,14 +106,14 @@ public static class Scenes
 		GameObject bomber = Enemy("bomber", new Vector3(), prefabs, "BodyHIt 1");
 		movment route = bomber.AddComponent<movment>();
 		GameObject[] way = Points("bomber route", 1, -20, 45, -10, 32, -5, 20, 0, 8);
-		route.speed = 3;
+		route.speed = 1.5f;
 		route.pointa = way[0];
 		route.pointb = way[1];
 		route.pointc = way[2];
 		route.pointd = way[3];
 
 		shootergenerator shooters = Add<shootergenerator>("shootergenerator", new Vector3(0, 0, 60), null, 180);
-		shooters.Timestep = 5;
+		shooters.Timestep = 3;
 		shooters.shooter = shooter;
 		shooters.MissionMode = levels.Mission;
 		bombergenerator bombers = Add<bombergenerator>("bombergenerator", new Vector3(0, 0, 50), null, 180);
