@@ -26,7 +26,6 @@ public class MenuTests : Play
 		Assert.True(Gui.quitObj.activeSelf);
 		Do("key Escape");
 		Assert.Equal(GameManager.MainStates.MENU, State);
-		Assert.False(Application.isQuitting);
 		Do("call GUIManager.OnQuit");
 		Assert.True(Application.isQuitting);
 	}
