@@ -128,8 +128,8 @@ public static class Player
 
 	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	// The screen: level and state, the GUIManager objects shown, the texts, and each enemy collider
-	// seen from the crosshair.
+	// The screen: level and state, the GUIManager objects shown, the texts, health, the scope's zoom,
+	// and each enemy collider seen from the crosshair.
 	static string Show()
 	{
 		StringBuilder s = new StringBuilder("level " + Application.loadedLevel + "  " + GameManager.Instance.mainstate + "\nshown:");
@@ -147,6 +147,14 @@ public static class Player
 		foreach (Text t in UnityEngine.Object.FindObjectsOfType(typeof(Text)).Where(t => !string.IsNullOrEmpty(((Text)t).text)))
 		{
 			s.AppendLine(t.name + ": " + t.text);
+		}
+		foreach (Slider health in UnityEngine.Object.FindObjectsOfType(typeof(Slider)))
+		{
+			s.AppendLine(health.name + ": " + health.value);
+		}
+		foreach (Scrollbar zoom in UnityEngine.Object.FindObjectsOfType(typeof(Scrollbar)))
+		{
+			s.AppendLine(zoom.name + ": " + zoom.value + ", field of view " + GunHanddle.instance.GetComponent<Camera>().fieldOfView);
 		}
 		foreach (Collider c in UnityEngine.Object.FindObjectsOfType(typeof(Collider)))
 		{
