@@ -128,8 +128,9 @@ public static class Player
 
 	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	// The screen: level and state, the GUIManager objects shown, the texts, health, the scope's zoom,
-	// and each enemy collider seen from the crosshair.
+	// The screen: level and state, the GUIManager objects shown (with their scale), the texts, health,
+	// the scope's zoom, each enemy collider seen from the crosshair, the gun models, the follow
+	// camera and the rotor.
 	static string Show()
 	{
 		StringBuilder s = new StringBuilder("level " + Application.loadedLevel + "  " + GameManager.Instance.mainstate + "\nshown:");
@@ -139,7 +140,7 @@ public static class Player
 			{
 				if (o is GameObject g && g.activeInHierarchy)
 				{
-					s.Append(' ').Append(g.name);
+					s.Append(' ').Append(g.name).Append(g.transform.localScale.x == 1 ? "" : FormattableString.Invariant($"(x{g.transform.localScale.x:F2})"));
 				}
 			}
 		}
@@ -167,9 +168,23 @@ public static class Player
 			{
 				Vector2 aim = Offset(c.transform.position);
 				float metres = (c.transform.position - GunHanddle.instance.transform.position).magnitude;
-				s.AppendFormat(CultureInfo.InvariantCulture, "enemy {0}/{1}{2}: {3:F2} right, {4:F2} up, {5:F0} m\n", enemy.name, c.name,
-					enemy.GetComponent<bloodprojector>().blood.activeSelf ? " (hit)" : "", aim.x, aim.y, metres);
+				s.AppendFormat(CultureInfo.InvariantCulture, "enemy {0}/{1}{2}: {3:F2} right, {4:F2} up, {5:F0} m{6}\n", enemy.name, c.name,
+					enemy.GetComponent<bloodprojector>().blood.activeSelf ? " (hit)" : "", aim.x, aim.y, metres,
+					enemy.GetComponent<Animator>() ? ", animation " + enemy.GetComponent<Animator>().GetInteger("EnemState") : "");
 			}
+		}
+		foreach (Guns guns in UnityEngine.Object.FindObjectsOfType(typeof(Guns)))
+		{
+			s.AppendLine("gun models shown: " + string.Join(" ", new[] { guns.gun1, guns.gun2, guns.gun3 }.Where(g => g.activeSelf).Select(g => g.name)));
+		}
+		foreach (SmoothFollow follow in UnityEngine.Object.FindObjectsOfType(typeof(SmoothFollow)))
+		{
+			Vector3 gap = follow.transform.position - follow.target.position;
+			s.AppendFormat(CultureInfo.InvariantCulture, "{0} follows {1}: {2:F1} m away, {3:F1} m up\n", follow.name, follow.target.name, MathF.Sqrt(gap.x * gap.x + gap.z * gap.z), gap.y);
+		}
+		foreach (flyinghelli rotor in UnityEngine.Object.FindObjectsOfType(typeof(flyinghelli)))
+		{
+			s.AppendFormat(CultureInfo.InvariantCulture, "{0} turned to {1:F0} degrees\n", rotor.name, rotor.transform.localRotation.eulerAngles.y);
 		}
 		return s.ToString();
 	}
