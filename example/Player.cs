@@ -17,7 +17,14 @@ public static class Player
 		string line;
 		while (!Application.isQuitting && (line = Console.ReadLine()) != null && line.Trim() != "quit")
 		{
-			Console.Write(Do(line));
+			try
+			{
+				Console.Write(Do(line));
+			}
+			catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+			{
+				Console.WriteLine(e.Message);
+			}
 		}
 		Application.Quit();
 	}

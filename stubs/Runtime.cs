@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public const float frameStep = 1f / 60;
+		const float frameStep = 1f / 60;
 		public static float timeScale = 1f;
 		public static float time { get; internal set; }
 		public static float deltaTime { get { return frameStep * timeScale; } }
@@ -249,6 +249,12 @@ namespace UnityEngine.SceneManagement
 
 		internal static void Load()
 		{
+			if (pending >= scenes.Count)
+			{
+				Debug.Log("Scene " + pending + " couldn't be loaded: it is not in the build");
+				pending = -1;
+				return;
+			}
 			objects.Clear();
 			PlayerLoop.invokes.Clear();
 			PlayerLoop.contacts.Clear();
