@@ -37,10 +37,10 @@ public class PlayTests : Play
 		Do("call GUIManager.OnPause");
 		Run(10);
 		Assert.Single(All<shooter_enemy_AI>());
-		Assert.True(All<bloodprojector>().Any(b => b.blood.activeSelf));
+		Assert.Contains(All<bloodprojector>(), b => b.blood.activeSelf);
 		Do("call GUIManager.OnResume");
 		Run(5.5);
-		Assert.False(All<bloodprojector>().Any(b => b.blood.activeSelf));
+		Assert.DoesNotContain(All<bloodprojector>(), b => b.blood.activeSelf);
 	}
 
 	[Fact]
