@@ -166,17 +166,13 @@ public static class Player
 		}
 		foreach (Collider c in UnityEngine.Object.FindObjectsOfType(typeof(Collider)))
 		{
-			Transform enemy = c.transform;
-			while (enemy != null && enemy.GetComponent<bloodprojector>() == null)
-			{
-				enemy = enemy.parent;
-			}
+			bloodprojector enemy = c.GetComponentInParent<bloodprojector>();
 			if (enemy != null && GunHanddle.instance)
 			{
 				Vector2 aim = Offset(c.transform.position);
 				float metres = (c.transform.position - GunHanddle.instance.transform.position).magnitude;
 				s.AppendFormat(CultureInfo.InvariantCulture, "enemy {0}/{1}{2}: {3:F2} right, {4:F2} up, {5:F0} m{6}\n", enemy.name, c.name,
-					enemy.GetComponent<bloodprojector>().blood.activeSelf ? " (hit)" : "", aim.x, aim.y, metres,
+					enemy.blood.activeSelf ? " (hit)" : "", aim.x, aim.y, metres,
 					enemy.GetComponent<Animator>() ? ", animation " + enemy.GetComponent<Animator>().GetInteger("EnemState") : "");
 			}
 		}

@@ -118,6 +118,9 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
+		// The component on this object or the nearest parent that has one.
+		public T GetComponentInParent<T>() { return GetComponent<T>() != null || transform.parent == null ? GetComponent<T>() : transform.parent.GetComponentInParent<T>(); }
+
 		internal virtual Component Clone() { return (Component)MemberwiseClone(); }
 	}
 

@@ -71,14 +71,11 @@ public class GunHanddle : MonoBehaviour
 		if (!Physics.Raycast (cam.transform.position, cam.transform.forward, out hit)) {
 			return;
 		}
-		Transform enemy = hit.collider.transform;
-		while (enemy != null && enemy.GetComponent<bloodprojector> () == null) {
-			enemy = enemy.parent;
-		}
-		if (enemy == null || enemy.GetComponent<bloodprojector> ().blood.activeSelf) {
+		bloodprojector enemy = hit.collider.GetComponentInParent<bloodprojector> ();
+		if (enemy == null || enemy.blood.activeSelf) {
 			return;
 		}
-		enemy.GetComponent<bloodprojector> ().enableblood ();
+		enemy.enableblood ();
 		if (hit.collider.name.StartsWith ("Head")) {
 			GUIManager.Instance.headshot.SetActive (true);
 			Invoke ("HideHeadshot", 1f);
