@@ -8,8 +8,10 @@ public class EnemyTests : Play
 	public void ShootersSpawnInBatchesUpToTheTarget()
 	{
 		Load(16);
+		Named("shootergenerator").transform.eulerAngles = new Vector3(0, 90, 0);
 		Run(19);
 		Assert.Equal(6, All<shooter_enemy_AI>().Length);
+		Assert.All(All<shooter_enemy_AI>(), s => Assert.Equal(90f, s.transform.eulerAngles.y, 0.01f));
 		Run(5);
 		Assert.Equal(6, All<shooter_enemy_AI>().Length);
 		Run(1);
@@ -34,9 +36,12 @@ public class EnemyTests : Play
 	public void BombersComeAndOneReachingTheCityEndsTheGame()
 	{
 		Load(3);
+		Named("bombergenerator").transform.eulerAngles = new Vector3(0, 90, 0);
 		Run(9.5);
 		Assert.True(Gui.watchbomber.activeSelf);
 		Assert.InRange((All<movment>().Single().transform.position - Named("point1").transform.position).magnitude, 0, 1.5);
+		// Spawned facing the generator's 90 degrees, it turns toward its route at 135.
+		Assert.InRange(All<movment>().Single().transform.eulerAngles.y, 90, 130);
 		Run(33);
 		Assert.True(Gui.Bomb.activeSelf);
 		Assert.Equal(GameManager.MainStates.GAME, State);
@@ -51,7 +56,10 @@ public class EnemyTests : Play
 		foreach ((int level, int bombers) in new[] { (4, 1), (7, 2), (3, 3) })
 		{
 			Load(level);
-			Run(40);
+			Named("bomberScene1").transform.eulerAngles = new Vector3(0, 90, 0);
+			Run(12.1);
+			Assert.InRange(All<movment>().Last().transform.eulerAngles.y, 90, 100);
+			Run(27.9);
 			Assert.Equal(bombers, All<bomberScene1>().Single().genrated);
 		}
 	}

@@ -86,14 +86,14 @@ public class shootergenerator : MonoBehaviour {
 
                     if (MissionMode && generated < LevelManager.Instance.TargetKills-1)
                     {
-                        GameObject obj = (GameObject)Instantiate(shooter, transform.position, new Quaternion(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z, 0)) as GameObject;
+                        GameObject obj = (GameObject)Instantiate(shooter, transform.position, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z)) as GameObject;
                         counter++;
                         generated++;
                         break;
                     }
                     else if (!MissionMode)
                     {
-                            GameObject obj = (GameObject)Instantiate(shooter, transform.position, new Quaternion(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z, 0)) as GameObject;
+                            GameObject obj = (GameObject)Instantiate(shooter, transform.position, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z)) as GameObject;
                             counter++;
                        
                         break;
