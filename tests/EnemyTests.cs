@@ -48,6 +48,7 @@ public class EnemyTests : Play
 		Run(3.5);
 		Assert.Equal(GameManager.MainStates.GAMEOVERBBOMBER, State);
 		Assert.True(Gui.BombergameOverObj.activeSelf);
+		Assert.Single(log.ToString().Split('\n'), line => line.Trim() == "sound explosion");
 	}
 
 	[Fact]

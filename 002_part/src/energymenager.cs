@@ -9,6 +9,7 @@ public class energymenager : MonoBehaviour {
 	public int Headhits;
 	public int kills;
 	private int i;
+	private bool boom;
 	// INSTANCE
 	public static energymenager Instance
 	{
@@ -37,7 +38,8 @@ public class energymenager : MonoBehaviour {
 
 	void Update () 
 	{
-        if (PlayerPrefs.GetInt("BOOM") == 1){
+        if (PlayerPrefs.GetInt("BOOM") == 1 && !boom){
+			boom = true;
 			GUIManager.Instance.Bomb.SetActive (true);
 			SoundManager.Instance.Explosions ();
 			Invoke("gameover", 3.0f);
