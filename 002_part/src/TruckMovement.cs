@@ -201,8 +201,12 @@ public class TruckMovement : MonoBehaviour {
 
     public void ONC()
     {
-        bombergenerator.Instance.truck1 = false;
-        bombergenerator.Instance.truck2 = false;
+        if (this.gameObject.name == "Truck1")
+        {
+            bombergenerator.Instance.truck1 = false;
+        }
+        else
+        { bombergenerator.Instance.truck2 = false; }
         pD = true;
     }
 

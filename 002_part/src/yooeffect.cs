@@ -31,6 +31,10 @@ public class yooeffect : MonoBehaviour {
 	}
 	void OnDisable()
 	{
+		if(GUIManager.Instance.buyAMO==null)
+		{
+			return;
+		}
 		GUIManager.Instance.buyAMO.transform.localScale = new Vector3 (1f, 1f, 1f);
 	}
 }
