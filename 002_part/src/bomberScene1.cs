@@ -24,7 +24,7 @@ public class bomberScene1 : MonoBehaviour {
             if (timer < 0)
             {
                 timer = Timestep;
-                GameObject obj = (GameObject)Instantiate(bomber, transform.position, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z)) as GameObject;
+                GameObject obj = (GameObject)Instantiate(bomber, transform.position, transform.rotation) as GameObject;
                 GUIManager.Instance.watchbomber.SetActive(true);
                 genrated++;
             }
@@ -42,7 +42,7 @@ public class bomberScene1 : MonoBehaviour {
             if (timer < 0)
             {
                 timer = Timestep;
-                GameObject obj = (GameObject)Instantiate(bomber, transform.position, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z)) as GameObject;
+                GameObject obj = (GameObject)Instantiate(bomber, transform.position, transform.rotation) as GameObject;
                 GUIManager.Instance.watchbomber.SetActive(true);
                 genrated++;
             }
@@ -60,7 +60,7 @@ public class bomberScene1 : MonoBehaviour {
             if (timer < 0)
             {
                 timer = Timestep;
-                GameObject obj = (GameObject)Instantiate(bomber, transform.position, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z)) as GameObject;
+                GameObject obj = (GameObject)Instantiate(bomber, transform.position, transform.rotation) as GameObject;
                 GUIManager.Instance.watchbomber.SetActive(true);
                 genrated++;
             }

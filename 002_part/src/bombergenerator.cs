@@ -51,7 +51,7 @@ public class bombergenerator : MonoBehaviour {
             {
                
                 once = false;
-                GameObject obj1 = (GameObject)Instantiate(bomber, Truck2pos.position, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z)) as GameObject;
+                GameObject obj1 = (GameObject)Instantiate(bomber, Truck2pos.position, transform.rotation) as GameObject;
                 GUIManager.Instance.watchbomber.SetActive(true);
             }
         }
@@ -59,7 +59,7 @@ public class bombergenerator : MonoBehaviour {
         {
             timer = Timestep;
             once = true;
-            GameObject obj = (GameObject)Instantiate(bomber, Truck1pos.position, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z)) as GameObject;
+            GameObject obj = (GameObject)Instantiate(bomber, Truck1pos.position, transform.rotation) as GameObject;
             GUIManager.Instance.watchbomber.SetActive(true);
         }
 		else

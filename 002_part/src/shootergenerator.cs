@@ -86,14 +86,14 @@ public class shootergenerator : MonoBehaviour {
 
                     if (MissionMode && generated < LevelManager.Instance.TargetKills-1)
                     {
-                        GameObject obj = (GameObject)Instantiate(shooter, transform.position, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z)) as GameObject;
+                        GameObject obj = (GameObject)Instantiate(shooter, transform.position, transform.rotation) as GameObject;
                         counter++;
                         generated++;
                         break;
                     }
                     else if (!MissionMode)
                     {
-                            GameObject obj = (GameObject)Instantiate(shooter, transform.position, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z)) as GameObject;
+                            GameObject obj = (GameObject)Instantiate(shooter, transform.position, transform.rotation) as GameObject;
                             counter++;
                        
                         break;
