@@ -24,21 +24,20 @@ public partial class SmoothFollow : MonoBehaviour
 		{
 			return;
 		}
-		float wantedRotationAngle = System.Convert.ToSingle(target.eulerAngles[1]);
+		float wantedRotationAngle = target.eulerAngles[1];
 		float wantedHeight = target.position[1] + height;
-		float currentRotationAngle = System.Convert.ToSingle(transform.eulerAngles[1]);
+		float currentRotationAngle = transform.eulerAngles[1];
 		float currentHeight = transform.position[1];
 		// Damping times frame time is the share of the gap closed each frame: rotationDamping 3 at
 		// 60 fps closes 5%. LerpAngle turns the short way across 0/360.
-		currentRotationAngle = System.Convert.ToSingle(Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime));
-		currentHeight = System.Convert.ToSingle(Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime));
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 		Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
 		transform.position = target.position;
 		// The offset uses yaw only, so the target's pitch and roll never tilt the camera.
 		transform.position -= currentRotation * Vector3.forward * distance;
-		float setToY = currentHeight;
-		Vector3 temp0 = transform.position;
-		transform.position = new Vector3(temp0.x, setToY, temp0.z);
+		Vector3 position = transform.position;
+		transform.position = new Vector3(position.x, currentHeight, position.z);
 		transform.LookAt( target);
 	}
 	

@@ -24,7 +24,7 @@ public class bomberScene1 : MonoBehaviour {
             if (timer < 0)
             {
                 timer = Timestep;
-                GameObject obj = (GameObject)Instantiate(bomber, transform.position, transform.rotation) as GameObject;
+                Instantiate(bomber, transform.position, transform.rotation);
                 GUIManager.Instance.watchbomber.SetActive(true);
                 genrated++;
             }
@@ -42,7 +42,7 @@ public class bomberScene1 : MonoBehaviour {
             if (timer < 0)
             {
                 timer = Timestep;
-                GameObject obj = (GameObject)Instantiate(bomber, transform.position, transform.rotation) as GameObject;
+                Instantiate(bomber, transform.position, transform.rotation);
                 GUIManager.Instance.watchbomber.SetActive(true);
                 genrated++;
             }
@@ -60,7 +60,7 @@ public class bomberScene1 : MonoBehaviour {
             if (timer < 0)
             {
                 timer = Timestep;
-                GameObject obj = (GameObject)Instantiate(bomber, transform.position, transform.rotation) as GameObject;
+                Instantiate(bomber, transform.position, transform.rotation);
                 GUIManager.Instance.watchbomber.SetActive(true);
                 genrated++;
             }

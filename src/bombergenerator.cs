@@ -51,7 +51,7 @@ public class bombergenerator : MonoBehaviour {
             {
                
                 once = false;
-                GameObject obj1 = (GameObject)Instantiate(bomber, Truck2pos.position, transform.rotation) as GameObject;
+                Instantiate(bomber, Truck2pos.position, transform.rotation);
                 GUIManager.Instance.watchbomber.SetActive(true);
             }
         }
@@ -59,7 +59,7 @@ public class bombergenerator : MonoBehaviour {
         {
             timer = Timestep;
             once = true;
-            GameObject obj = (GameObject)Instantiate(bomber, Truck1pos.position, transform.rotation) as GameObject;
+            Instantiate(bomber, Truck1pos.position, transform.rotation);
             GUIManager.Instance.watchbomber.SetActive(true);
         }
 		else

@@ -86,14 +86,14 @@ public class shootergenerator : MonoBehaviour {
 
                     if (MissionMode && generated < LevelManager.Instance.TargetKills-1)
                     {
-                        GameObject obj = (GameObject)Instantiate(shooter, transform.position, transform.rotation) as GameObject;
+                        Instantiate(shooter, transform.position, transform.rotation);
                         counter++;
                         generated++;
                         break;
                     }
                     else if (!MissionMode)
                     {
-                            GameObject obj = (GameObject)Instantiate(shooter, transform.position, transform.rotation) as GameObject;
+                            Instantiate(shooter, transform.position, transform.rotation);
                             counter++;
                        
                         break;
