@@ -43,32 +43,32 @@ public partial class movment : MonoBehaviour
 		{
 			Vector3 relativePos = pointa.transform.position - transform.position;
 			Quaternion rotation = Quaternion.LookRotation( relativePos, Vector3.up);
-			// Slerp by deltaTime times 2 eases the turn instead of snapping to face the point.
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
+			// Slerp by deltaTime times smooth eases the turn instead of snapping to face the point.
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 			transform.position = Vector3.MoveTowards(transform.position, pointa.transform.position, Time.deltaTime * speed);
 		}
 		else
 		if (pB)
 		{
-			Vector3 relativePos0 = pointb.transform.position - transform.position;
-			Quaternion rotation0 = Quaternion.LookRotation( relativePos0, Vector3.up);
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation0, Time.deltaTime * 2f);
+			Vector3 relativePos = pointb.transform.position - transform.position;
+			Quaternion rotation = Quaternion.LookRotation( relativePos, Vector3.up);
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 			transform.position = Vector3.MoveTowards(transform.position, pointb.transform.position, Time.deltaTime * speed);
 		}
 		else
 		if (pC)
 		{
-			Vector3 relativePos1 = pointc.transform.position - transform.position;
-			Quaternion rotation1 = Quaternion.LookRotation( relativePos1, Vector3.up);
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation1, Time.deltaTime * 2f);
+			Vector3 relativePos = pointc.transform.position - transform.position;
+			Quaternion rotation = Quaternion.LookRotation( relativePos, Vector3.up);
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 			transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
 		}
 		else
 		if (pD)
 		{
-			Vector3 relativePos2 = pointd.transform.position - transform.position;
-			Quaternion rotation2 = Quaternion.LookRotation( relativePos2, Vector3.up);
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 2f);
+			Vector3 relativePos = pointd.transform.position - transform.position;
+			Quaternion rotation = Quaternion.LookRotation( relativePos, Vector3.up);
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 			transform.position = Vector3.MoveTowards(transform.position, pointd.transform.position, Time.deltaTime * speed);
 		}
 		// Only x and z are compared, each within 1 unit, so height never blocks arrival. Checks
