@@ -15,7 +15,7 @@ public class bloodprojector : MonoBehaviour {
     public void enableblood()
     {
         blood.SetActive(true);
-        Invoke("ghaibhoja", 5f);
+        Invoke("disappear", 5f);
         if (LevelManager.Instance.Mission && Application.loadedLevel == 12)
         {
            gameObject.transform.parent.GetComponent<TruckMovement>().CarOutofControl();
@@ -28,7 +28,7 @@ public class bloodprojector : MonoBehaviour {
             GUIManager.Instance.MissionComplete();
         }
     }
-    void ghaibhoja()
+    void disappear()
     {
         if (LevelManager.Instance.Mission && Application.loadedLevel == 12)
         {

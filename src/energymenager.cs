@@ -8,7 +8,7 @@ public class energymenager : MonoBehaviour {
 	public int currentkills;
 	public int Headhits;
 	public int kills;
-	private int i;
+	private int dead;
 	private bool boom;
 	// INSTANCE
 	public static energymenager Instance
@@ -45,9 +45,9 @@ public class energymenager : MonoBehaviour {
 			Invoke("gameover", 3.0f);
 		}
 
-		if (playerenergy <= 0 && i != 1) 
+		if (playerenergy <= 0 && dead != 1) 
 		{
-			i = 1;
+			dead = 1;
 			SoundManager.Instance.Death ();
 			int bestkills = PlayerPrefs.GetInt ("bestkills", 0);
 

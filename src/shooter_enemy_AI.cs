@@ -6,7 +6,7 @@ public class shooter_enemy_AI : MonoBehaviour {
 	private Animator anim;
 	public float Timestep;
 	public float timer;
-	private int i;
+	private int state;
 
 	void Start () {
 		anim = gameObject.GetComponent<Animator> ();
@@ -18,10 +18,10 @@ public class shooter_enemy_AI : MonoBehaviour {
 	void Update () {
 		if (timer < 0) {
 			timer = Timestep;
-			anim.SetInteger ("EnemState", i);
-			i++;
-			if (i == 6) {
-				i = 0;
+			anim.SetInteger ("EnemState", state);
+			state++;
+			if (state == 6) {
+				state = 0;
 			}
 		}
 		timer -= Time.deltaTime;
