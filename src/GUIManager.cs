@@ -199,7 +199,7 @@ public class GUIManager : MonoBehaviour {
 		SubmissionsPanel.SetActive (true);
 		for (int i = 0; i < unlocked; i++) {
 			Debug.Log ("Inside if : " + i);
-			Locked [i].SetActive(true);;
+			Locked [i].SetActive(true);
 		}
 	}
 	public void OnSurvival(){
